@@ -243,13 +243,13 @@ namespace GARLADOR.Brivotor
                 // The ISA sender and receiver IDs are padded with spaces to 15 characters, because
                 // the ISA segment is fixed width. GS below uses the same IDs without padding.
                 objISA.InterchangeSenderID =
-                ClsGeneral.AddStringToRight(
+                this._General.AddStringToRight(
                 dtSetting.Rows[0]["SenderISAID"].ToString().Trim(),15,
                 " ");
                 objISA.InterchangeIDQualifierReceiver =
                 dtSetting.Rows[0]["VendorISAQualifier"].ToString().Trim();
                 objISA.InterchangeReceiverID = 
-                ClsGeneral.AddStringToRight(dtSetting.Rows[0]["VendorISAID"].ToString().Trim()
+                this._General.AddStringToRight(dtSetting.Rows[0]["VendorISAID"].ToString().Trim()
                 ,15," ");
                 // ISA takes a two-digit-year date while GS takes a four-digit year. Both use the
                 // single CurrentDate captured when the object was built.
