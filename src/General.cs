@@ -305,14 +305,14 @@ namespace GARLADOR.Brivotor
 
         /// <summary>
         /// Builds an object from "NAME&lt;FieldSep&gt;v1&lt;FieldSep&gt;v2...". The type name is
-        /// "GARLADOR.PMP." plus the resource value for ClassName. Values fill the public
+        /// "GARLADOR.Brivotor." plus the resource value for ClassName. Values fill the public
         /// non-underscore properties in reflection order, excluding those containing
         /// "SEGMENTIDENTIFICATION", and stop at whichever runs out first.
         /// </summary>
         public Object CreateClass(string ClassName, string ClassPrperties)
         {
             #region
-            Type MyType = Type.GetType("GARLADOR.PMP." + ReadConfig(ClassName));
+            Type MyType = Type.GetType("GARLADOR.Brivotor." + ReadConfig(ClassName));
 
             string SegSep = ReadConfig("SegSep");
             string FieldSep = ReadConfig("FieldSep");
