@@ -40,9 +40,8 @@ namespace GARLADOR.Brivotor
             _SegmentCode = "AK3";
             _SegmentSeperator = @"\";
             _DataSeperator = "*";
-            // The sequence omits LoopIdentifierCode, but it is only metadata; GetSegment still
-            // emits that property if it is non-empty.
-            _Component_Sequence = "SegmentIDCode,SegmentPositionInTranscationSet,SegementSyntaxErrorCode";
+            // The names here are the element order of the segment, the loop identifier third.
+            _Component_Sequence = "SegmentIDCode,SegmentPositionInTranscationSet,LoopIdentifierCode,SegementSyntaxErrorCode";
         }
         #endregion
 

@@ -102,6 +102,7 @@ namespace GARLADOR.Brivotor
 
             string SegSep = ReadConfig("SegmentSep");
             string DataSep = ReadConfig("DataSep");
+            string Esp = ReadConfig("EscCharacter");
 
             string ReturnStr = "";
             string val = "";
@@ -120,8 +121,8 @@ namespace GARLADOR.Brivotor
                         // later fields shift left in the output.
                         if (val.Trim() != String.Empty)
                         {
-                            val = val.Replace(DataSep, DataSep);
-                            val = val.Replace(SegSep, SegSep);
+                            val = val.Replace(DataSep, Esp + DataSep);
+                            val = val.Replace(SegSep, Esp + SegSep);
                             val = val + DataSep;
                             ReturnStr = ReturnStr + val;
                         }
@@ -210,6 +211,7 @@ namespace GARLADOR.Brivotor
 
 
             int Inc = 0;
+            int Pos = 0;
 
             char[] delimit1 = new char[1];
             delimit1[0] = Convert.ToChar(",");
@@ -234,18 +236,18 @@ namespace GARLADOR.Brivotor
                             break;
 
                         // Pieces of three characters or fewer take the name directly. Longer
-                        // pieces recover the name from the text just before the piece's first
-                        // occurrence in the request. A piece that repeats earlier in the request
-                        // therefore maps to the wrong position.
+                        // pieces recover the name from the text just before the piece, found
+                        // from the end of the piece before it.
                         if (Seg.Length <= 3)
                         {
                             TempSeg = SegmentNames[Inc].ToString();
                         }
                         else
                         {
-                            TempSeg = SegmentRequest.Substring(SegmentRequest.IndexOf(Seg) - SegmentNames[Inc].Length, SegmentNames[Inc].Length);
+                            TempSeg = SegmentRequest.Substring(SegmentRequest.IndexOf(Seg, Pos) - SegmentNames[Inc].Length, SegmentNames[Inc].Length);
 
                         }
+                        Pos = SegmentRequest.IndexOf(Seg, Pos) + Seg.Length;
                         
                         // The class key is the recovered name with both separators stripped. The
                         // full name+data string is passed on so CreateClass can remove the name
@@ -263,9 +265,8 @@ namespace GARLADOR.Brivotor
         }
 
         /// <summary>
-        /// Splits on the single-character SegSep. Each non-blank part's first four characters are
-        /// taken as its class key. A multi-character SegSep makes Convert.ToChar throw, and a part
-        /// shorter than four characters throws in Substring.
+        /// Splits on the single-character SegSep. Each non-blank part's text before its first
+        /// FieldSep is taken as its class key. A multi-character SegSep makes Convert.ToChar throw.
         /// </summary>
         public ArrayList ExtractDetailedSectionRequest(string SegmentRequest)
         {
@@ -292,7 +293,7 @@ namespace GARLADOR.Brivotor
                 if (Seg.Trim() != "")
                 {
                     Segment = Seg.Replace(SegSep, "");
-                    SegName = Segment.Substring(0, 4);
+                    SegName = Segment.Split(FieldSep)[0];
                     arraylist.Add(CreateClass(SegName.Replace(SegSep, "").Replace(FieldSep, ""), Segment));
                 }
             }
@@ -322,17 +323,17 @@ namespace GARLADOR.Brivotor
             // survive as literal text. Each value has them restored when it is assigned.
             ClassPrperties = ClassPrperties.Replace(Esp + SegSep, "#s_e_g#").Replace(Esp + FieldSep, "#f_i_e_l_d#");
 
-            // Both branches do the same thing: they remove every "ClassName+FieldSep" occurrence,
-            // not only the leading one. Note that a string Contains test also matches substrings
-            // such as "T" or "PA".
+            // Both branches do the same thing: they remove the leading "ClassName+FieldSep", so a
+            // value holding it again keeps it. Note that a string Contains test also matches
+            // substrings such as "T" or "PA".
             if (!("TH,TP,PAT").Contains(ClassName))
             {
-                ClassPrperties = ClassPrperties.Replace(ClassName + FieldSep, "");
+                ClassPrperties = ReplaceFirstOccurance(ClassPrperties, ClassName + FieldSep, "");
             }
 
             else
             {
-                ClassPrperties = ClassPrperties.Replace(ClassName + FieldSep, "");
+                ClassPrperties = ReplaceFirstOccurance(ClassPrperties, ClassName + FieldSep, "");
             }
 
             char[] delimit = new char[1];
@@ -891,9 +892,9 @@ namespace GARLADOR.Brivotor
                                         }
 
                                         _pi = MyType.GetProperty(prop.Name.Replace("_FieldPrefix", "").Replace("_", ""));
-                                        // Replace removes every occurrence of the two-character
-                                        // prefix in the token, not only the leading one.
-                                        _pi.SetValue(MyClsObj, Clstag.Replace(Clstag.Substring(0, 2), "").ToString(), null);
+                                        // Only the leading two-character prefix is removed, so
+                                        // the same letters inside the value stay.
+                                        _pi.SetValue(MyClsObj, Clstag.Substring(2).ToString(), null);
                                     }
                                 }
                             }
@@ -1013,8 +1014,8 @@ namespace GARLADOR.Brivotor
         }
 
         /// <summary>
-        /// Returns 1 for zero or one occurrence. Otherwise it counts by repeated removal. The loop
-        /// test is case-sensitive while the search is not, and an empty Str never ends the loop.
+        /// Returns 0 or 1 when Str occurs at most once, ignoring case. Otherwise it counts by repeated
+        /// removal, also ignoring case. An empty Str never ends the loop.
         /// </summary>
         public int CountOccurance(string Input, string Str)
         {
@@ -1022,12 +1023,12 @@ namespace GARLADOR.Brivotor
             int CountLen = 0;
             if (IsValidTag(Str, Input))
             {
-                CountLen = 1;
+                CountLen = Input.ToUpper().Contains(Str.ToUpper()) ? 1 : 0;
                 return CountLen;
             }
             else
             {
-                while (Input.Contains(Str))
+                while (Input.ToUpper().Contains(Str.ToUpper()))
                 {
                     FirstIndx = Input.ToUpper().IndexOf(Str.ToUpper());
                     Input = Input.Remove(FirstIndx, Str.Length);
@@ -1179,8 +1180,8 @@ namespace GARLADOR.Brivotor
         /// <summary>
         /// Drops the decimal point and replaces the last digit with a lookup code from Dt.
         /// Amount_Format rows are used for non-negative values and Amount_Format_Negative rows for
-        /// negative ones. For example, "12.34" becomes "123" plus the TransmitCode for Code "4", or
-        /// "1234" when there is no match.
+        /// negative ones, whose code carries the sign in place of the minus. For example, "12.34"
+        /// becomes "123" plus the TransmitCode for Code "4", or "1234" when there is no match.
         /// </summary>
         public string FormatAmount(DataTable Dt,string FValue)
         {
@@ -1221,6 +1222,7 @@ namespace GARLADOR.Brivotor
                         if (D["Code"].ToString() == Sendam.Trim())
                         {
                             Sendam = D["TransmitCode"].ToString();
+                            FstrVal = FstrVal.TrimStart('-');
                         }
                     }
                 }

@@ -232,6 +232,9 @@ namespace GARLADOR.Brivotor
                 }
             }
             string Env = "";
+            // Each interchange takes a new control number, shared by ISA, GS, GE and IEA, so a
+            // partner never sees the same one on two orders.
+            string ControlNumber = this._General.AddStringToLeft((Math.Abs(GenerateUniqueIntegerID() % 999999999) + 1).ToString(), 9, "0");
 
             {
                 objISA.AuthorizationInformationQualifier = "00";
@@ -258,7 +261,7 @@ namespace GARLADOR.Brivotor
                 objISA.InterchangeControlStandardsIdentifier = "U";
                 objISA.InterchangeControlVersionNumber = "00401";
                 // This must stay equal to the number passed to IEA below.
-                objISA.InterchangeControlNumber = "000000058";
+                objISA.InterchangeControlNumber = ControlNumber;
                 objISA.AcknowledgmentRequested = "1";
                 // Only the text "1" marks a live partner and sends "P". Any other value, including
                 // empty, sends "T".
@@ -283,7 +286,7 @@ namespace GARLADOR.Brivotor
                 objGS.Date = CurrentDate.ToString("yyyyMMdd");
                 objGS.Time = CurrentDate.ToString("HHmm");
                 // This must stay equal to the number passed to GE below.
-                objGS.GroupControlNumber = "000000058";
+                objGS.GroupControlNumber = ControlNumber;
                 objGS.ResponsibleAgencyCode = "X";
                 objGS.VersionReleaseIndustryIdentifierCode = "004010";
 
@@ -299,8 +302,8 @@ namespace GARLADOR.Brivotor
                         lines +
                         CTT(dt.Rows.Count.ToString().Trim()) +
                         SE((dt.Rows.Count + 5).ToString().Trim(), "0001") +
-                        GE("000000058") +
-                        IEA("000000058");
+                        GE(ControlNumber) +
+                        IEA(ControlNumber);
 
                 // "<BLANK>" becomes an empty element and "<!!!BLANK>" becomes ten spaces, so the
                 // ISA authorization and security fields still take up ten characters. The marker
@@ -555,7 +558,7 @@ namespace GARLADOR.Brivotor
         {
             string segment = "";
             objSI.AgencyQualifierCode = "SP";
-            objSI.ServiceCharacteristicsQualifier = "L4";
+            objSI.ServiceCharacteristicsQualifier = ServiceCharacteristicsQualifier;
             objSI.ProductServiceID = Product_Service_Id;
             segment = objSI.GetSegment(objSI.GetType());
             return segment;
@@ -567,11 +570,11 @@ namespace GARLADOR.Brivotor
         {
             string segment = "";
             objCTP.ClassOfTradeCode = "";
-            objCTP.priceIdentifierCode = "CHG";
+            objCTP.priceIdentifierCode = priceIdentifierCode;
             objCTP.UnitPrice = UnitPrice;
             objCTP.Quantity = "";
             objCTP.compositeUnitOfMesure = "";
-            objCTP.priceMultiplierQualifier = "CSD";
+            objCTP.priceMultiplierQualifier = PriceMultiplierQualifier;
             objCTP.MultiPlier = Multiplier;
             objCTP.MonetryAmount = "";
             objCTP.BasisOfUnitPriceCode = "";

@@ -12,9 +12,10 @@ namespace Brivotor.Tests
         [Fact]
         public void DetailedSectionGivesOneSegmentObjectPerSegment()
         {
-            ArrayList segments = _General.ExtractDetailedSectionRequest(@"BIG*20241214*INV?*7*PO9\PO1*1*2*EA\CTT*3\");
+            ArrayList segments = _General.ExtractDetailedSectionRequest(@"BIG*20241214*INV?*7*PO9\N1*BY*STORE N1*91\PO1*1*2*EA\CTT*3\");
 
-            Assert.Equal(new[] { "BIG", "PO1", "CTT" }, segments.Cast<object>().Select(o => o.GetType().Name));
+            Assert.Equal(new[] { "BIG", "N1", "PO1", "CTT" }, segments.Cast<object>().Select(o => o.GetType().Name));
+            Assert.Equal("STORE N1", _General.GetFieldResponse(segments, "N1", "Name", ""));
             Assert.Equal("20241214", _General.GetFieldResponse(segments, "BIG", "Date", ""));
             Assert.Equal("INV*7", _General.GetFieldResponse(segments, "BIG", "InvoiceNumber", ""));
             Assert.Equal("PO9", _General.GetFieldResponse(segments, "BIG", "PurchaseOrderNumber", ""));

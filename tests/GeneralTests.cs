@@ -30,6 +30,7 @@ namespace Brivotor.Tests
             Assert.Equal("JOHN", bySeparator.Name);
             Assert.Equal("ALBANY", bySeparator.City);
             Assert.Contains("City", ((Patient)_General.CreateClassByName2(patient, "CAJohn*CBAlbany*CBTroy", @"\", "*", ""))._InValidResponseFor);
+            Assert.Equal("CARLA", ((Patient)_General.CreateClassByName2(patient, "CACarla", @"\", "*", "")).Name);
 
             _General.SetClassProperty(bySeparator, "ca", "JANE");
             Assert.Equal("JOHN#_V_S_#JANE", bySeparator.Name);
@@ -39,7 +40,7 @@ namespace Brivotor.Tests
             Assert.False(_General.IsValidTag("CA", "CAxca"));
             Assert.Equal("ab#dCA", _General.ReplaceFirstOccurance("abCAdCA", "ca", "#"));
             Assert.Equal(3, _General.CountOccurance("CAxCAyCA", "CA"));
-            Assert.Equal(1, _General.CountOccurance("xyz", "CA"));
+            Assert.Equal(0, _General.CountOccurance("xyz", "CA"));
         }
 
         [Fact]
@@ -97,7 +98,7 @@ namespace Brivotor.Tests
             codes.Rows.Add("Amount_Format", "4", "D");
             codes.Rows.Add("Amount_Format_Negative", "5", "N");
             Assert.Equal("123D", _General.FormatAmount(codes, "12.34"));
-            Assert.Equal("-123N", _General.FormatAmount(codes, "-12.35"));
+            Assert.Equal("123N", _General.FormatAmount(codes, "-12.35"));
             Assert.Equal("1236", _General.FormatAmount(codes, "12.36"));
         }
 

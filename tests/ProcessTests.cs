@@ -62,23 +62,24 @@ namespace Brivotor.Tests
 
             string order = process.GeneratePurchaseOrderRequest(lines, "PO2024121401", settings);
 
-            Match stamp = Regex.Match(order, @"^ISA(?:\*[^*]*){8}\*(\d{6})\*(\d{4})\*");
+            Match stamp = Regex.Match(order, @"^ISA(?:\*[^*]*){8}\*(\d{6})\*(\d{4})\*U\*00401\*(\d{9})\*");
             Assert.True(stamp.Success, order);
             DateTime server = DateTime.ParseExact(stamp.Groups[1].Value + stamp.Groups[2].Value, "yyMMddHHmm", null);
             Assert.InRange(server, DateTime.Now.AddMinutes(-2), DateTime.Now.AddMinutes(1));
             string date = server.ToString("yyyyMMdd");
             string time = server.ToString("HHmm");
+            string control = stamp.Groups[3].Value;
             Assert.Equal(
                 "ISA*00*          *00*          *ZZ*PHARMACY01     *ZZ*WHOLESALER     *" + server.ToString("yyMMdd") + "*" + time +
-                @"*U*00401*000000058*1*T*|\" +
-                "GS*PO*PHARMACY01*WHOLESALER*" + date + "*" + time + @"*000000058*X*004010\" +
+                "*U*00401*" + control + @"*1*T*|\" +
+                "GS*PO*PHARMACY01*WHOLESALER*" + date + "*" + time + "*" + control + @"*X*004010\" +
                 @"ST*850*0001\" +
                 "BEG*00*NE*PO2024121**" + date + @"\" +
                 @"N1*ST*Main Street Pharmacy*91*ACCT42\" +
                 @"PO1*1*2****VN*ITEM100*N4*00093721401\" +
                 @"PO1*2*1****VN*ITEM200*UI*012345678905\" +
                 @"PO1*3*4****VN*ITEM300*UI*300450449107\" +
-                @"CTT*3\SE*8*0001\GE*1*000000058\IEA*1*000000058\",
+                @"CTT*3\SE*8*0001\GE*1*" + control + @"\IEA*1*" + control + @"\",
                 order);
 
             settings.Rows[0]["islive"] = "1";
@@ -86,6 +87,7 @@ namespace Brivotor.Tests
             order = process.GeneratePurchaseOrderRequest(lines, "PO1", settings);
             Assert.Contains(@"*1*P*|\", order);
             Assert.Contains(@"\N1*BY*Main Street Pharmacy*", order);
+            Assert.NotEqual(control, Regex.Match(order, @"\*U\*00401\*(\d{9})\*").Groups[1].Value);
 
             settings.Rows.Clear();
             Assert.Equal("", process.GeneratePurchaseOrderRequest(lines, "PO1", settings));
