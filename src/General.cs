@@ -93,7 +93,7 @@ namespace GARLADOR.Brivotor
             object MyClsObj;
             // This instance is never read; only obj supplies values. The type still needs a public
             // parameterless constructor, or this call throws.
-            MyClsObj = (object)Activator.CreateInstance(MyType);
+            MyClsObj = Activator.CreateInstance(MyType);
             PropertyInfo[] MyProInfo;
             MyProInfo = MyType.GetProperties();
             PropertyInfo _pi2 = MyType.GetProperty("_SegmentCode");
@@ -240,7 +240,7 @@ namespace GARLADOR.Brivotor
                         // from the end of the piece before it.
                         if (Seg.Length <= 3)
                         {
-                            TempSeg = SegmentNames[Inc].ToString();
+                            TempSeg = SegmentNames[Inc];
                         }
                         else
                         {
@@ -342,7 +342,7 @@ namespace GARLADOR.Brivotor
             string[] sp = ClassPrperties.Split(delimit);
 
             object MyClsObj;
-            MyClsObj = (object)Activator.CreateInstance(MyType);
+            MyClsObj = Activator.CreateInstance(MyType);
 
             // The upper-cased copy is never used afterwards; values come from sp, which keeps the
             // original case.
@@ -361,10 +361,10 @@ namespace GARLADOR.Brivotor
                         if (interval >= sp.Length)
                             break;
 
-                        prop.SetValue(MyClsObj, sp[interval].ToString().Replace(SegSep, "").Replace("#s_e_g#", SegSep).Replace("#f_i_e_l_d#", FieldSep), null);
+                        prop.SetValue(MyClsObj, sp[interval].Replace(SegSep, "").Replace("#s_e_g#", SegSep).Replace("#f_i_e_l_d#", FieldSep), null);
                         // A value containing SegSep marks the end of the segment, so it is the
                         // last one assigned.
-                        if (sp[interval].ToString().Contains(SegSep))
+                        if (sp[interval].Contains(SegSep))
                         {
                             break;
                         }
@@ -644,7 +644,7 @@ namespace GARLADOR.Brivotor
                     if (Value.Length > 5)
                     {
                         Value = Value.Substring(0, 4) + "/" + Value.Substring(4, 2) + "/" + Value.Substring(6);
-                        return Value.ToString();
+                        return Value;
                     }
                     else
                     {
@@ -659,7 +659,7 @@ namespace GARLADOR.Brivotor
                     {
                         Value = Value.Substring(0, 4) + "/" + Value.Substring(4, 2) + "/" + Value.Substring(6);
 
-                          return Value.ToString();
+                          return Value;
                     }
                     else
                     {
@@ -859,7 +859,7 @@ namespace GARLADOR.Brivotor
         {
             #region
             Type MyType = Type.GetType("GARLADOR.ClaimProcess." + ClassName);
-            Object MyClsObj = (Object)Activator.CreateInstance(MyType);
+            Object MyClsObj = Activator.CreateInstance(MyType);
             PropertyInfo[] MyProInfo = MyType.GetProperties();
 
             ArrayList PropArr = new ArrayList();
@@ -894,7 +894,7 @@ namespace GARLADOR.Brivotor
                                         _pi = MyType.GetProperty(prop.Name.Replace("_FieldPrefix", "").Replace("_", ""));
                                         // Only the leading two-character prefix is removed, so
                                         // the same letters inside the value stay.
-                                        _pi.SetValue(MyClsObj, Clstag.Substring(2).ToString(), null);
+                                        _pi.SetValue(MyClsObj, Clstag.Substring(2), null);
                                     }
                                 }
                             }
@@ -906,7 +906,7 @@ namespace GARLADOR.Brivotor
             {
 
                 _pi = MyType.GetProperty("_InValidResponseFor");
-                _pi.SetValue(MyClsObj, PrefixInvalid.ToString(), null);
+                _pi.SetValue(MyClsObj, PrefixInvalid, null);
 
             }
             #endregion
@@ -925,7 +925,7 @@ namespace GARLADOR.Brivotor
         {
             #region
             Type MyType = Type.GetType("GARLADOR.ClaimProcess." + ClassName);
-            Object MyClsObj = (Object)Activator.CreateInstance(MyType);
+            Object MyClsObj = Activator.CreateInstance(MyType);
             string sp = ClassPrperties.ToUpper();
             PropertyInfo[] MyProInfo = MyType.GetProperties();
 
@@ -966,13 +966,13 @@ namespace GARLADOR.Brivotor
             for (int i = 0; i < PropArr.Count; i++)
             {
                 _pi = MyType.GetProperty(PropArr[i].ToString());
-                _pi.SetValue(MyClsObj, lol[i + 1].ToString(), null);
+                _pi.SetValue(MyClsObj, lol[i + 1], null);
             }
             if (!string.IsNullOrEmpty(PrefixInvalid))
             {
 
                 _pi = MyType.GetProperty("_InValidResponseFor");
-                _pi.SetValue(MyClsObj, PrefixInvalid.ToString(), null);
+                _pi.SetValue(MyClsObj, PrefixInvalid, null);
 
             }
             #endregion
@@ -1122,7 +1122,7 @@ namespace GARLADOR.Brivotor
             long i = 1;
             foreach (byte b in Guid.NewGuid().ToByteArray())
             {
-                i *= ((int)b + 1);
+                i *= b + 1;
             }
             return string.Format("{0:x}", i - DateTime.Now.Ticks);
         }
