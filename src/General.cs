@@ -40,7 +40,6 @@ namespace GARLADOR.Brivotor
         public string AddStringToLeft(string input, int len, string strtoadd)
         {
 
-            int CurLen = input.Length;
             if (input.Length < len)
             {
                 for (int i = input.Length; i < len; i++)
@@ -343,10 +342,6 @@ namespace GARLADOR.Brivotor
 
             object MyClsObj;
             MyClsObj = Activator.CreateInstance(MyType);
-
-            // The upper-cased copy is never used afterwards; values come from sp, which keeps the
-            // original case.
-            ClassPrperties = ClassPrperties.ToUpper();
 
             PropertyInfo[] MyProInfo;
             MyProInfo = MyType.GetProperties();
@@ -1189,7 +1184,6 @@ namespace GARLADOR.Brivotor
             DataRow[] Dr = null;
             string FstrVal;
             string MaxFormatValue;
-            int Minus;
             string Sendam ="";           
 
 
