@@ -95,13 +95,13 @@ namespace GARLADOR.Brivotor
             MyClsObj = Activator.CreateInstance(MyType);
             PropertyInfo[] MyProInfo;
             MyProInfo = MyType.GetProperties();
-            PropertyInfo _pi2 = MyType.GetProperty("_SegmentCode");
+            PropertyInfo _pi = MyType.GetProperty("_SegmentCode");
             // Throws if MyType has no _SegmentCode property or obj's value for it is null.
-            string SegCode = _pi2.GetValue(obj, null).ToString();
+            string SegCode = _pi.GetValue(obj, null).ToString();
 
             string SegSep = ReadConfig("SegmentSep");
             string DataSep = ReadConfig("DataSep");
-            string Esp = ReadConfig("EscCharacter");
+            string Esc = ReadConfig("EscCharacter");
 
             string ReturnStr = "";
             string val = "";
@@ -120,8 +120,8 @@ namespace GARLADOR.Brivotor
                         // later fields shift left in the output.
                         if (val.Trim() != String.Empty)
                         {
-                            val = val.Replace(DataSep, Esp + DataSep);
-                            val = val.Replace(SegSep, Esp + SegSep);
+                            val = val.Replace(DataSep, Esc + DataSep);
+                            val = val.Replace(SegSep, Esc + SegSep);
                             val = val + DataSep;
                             ReturnStr = ReturnStr + val;
                         }
@@ -203,7 +203,7 @@ namespace GARLADOR.Brivotor
 
             #region
 
-            string ReadConfig1 = ReadConfig(SegmentName);
+            string SegmentNameList = ReadConfig(SegmentName);
 
             string SegSep = ReadConfig("SegSep");
             string FieldSep = ReadConfig("FieldSep");            
@@ -212,11 +212,11 @@ namespace GARLADOR.Brivotor
             int Inc = 0;
             int Pos = 0;
 
-            char[] delimit1 = new char[1];
-            delimit1[0] = Convert.ToChar(",");
+            char[] delimit = new char[1];
+            delimit[0] = Convert.ToChar(",");
 
             // Split the segment names
-            string[] SegmentNames = ReadConfig1.Split(delimit1);
+            string[] SegmentNames = SegmentNameList.Split(delimit);
 
             string[] FlatSeg = SegmentRequest.Split(SegmentNames, StringSplitOptions.None);
             string TempSeg = "";
@@ -316,11 +316,11 @@ namespace GARLADOR.Brivotor
 
             string SegSep = ReadConfig("SegSep");
             string FieldSep = ReadConfig("FieldSep");
-            string Esp = ReadConfig("EscCharacter");
+            string Esc = ReadConfig("EscCharacter");
 
             // Escaped separators are swapped for placeholder tokens before splitting, so they
             // survive as literal text. Each value has them restored when it is assigned.
-            ClassPrperties = ClassPrperties.Replace(Esp + SegSep, "#s_e_g#").Replace(Esp + FieldSep, "#f_i_e_l_d#");
+            ClassPrperties = ClassPrperties.Replace(Esc + SegSep, "#s_e_g#").Replace(Esc + FieldSep, "#f_i_e_l_d#");
 
             // Both branches do the same thing: they remove the leading "ClassName+FieldSep", so a
             // value holding it again keeps it. Note that a string Contains test also matches
@@ -928,8 +928,8 @@ namespace GARLADOR.Brivotor
             PropertyInfo _pi;
             string Seg="";
             string PrefixInvalid = "";
-            string[] De = new string[1];
-            De[0] = "#_F_S_#";
+            string[] delimit = new string[1];
+            delimit[0] = "#_F_S_#";
 
             foreach (PropertyInfo prop in MyProInfo)
             {
@@ -950,18 +950,18 @@ namespace GARLADOR.Brivotor
                             // If the prefix occurs once in total, ReplaceFirstOccurance replaces
                             // all of it. A prefix that is also a substring of later data shifts
                             // the pieces.
-                            sp = ReplaceFirstOccurance(sp, Seg, De[0]);
+                            sp = ReplaceFirstOccurance(sp, Seg, delimit[0]);
                         }
                     }
                 }               
             }
 
-            string[] lol = sp.Split(De, StringSplitOptions.None);
+            string[] FieldValues = sp.Split(delimit, StringSplitOptions.None);
 
             for (int i = 0; i < PropArr.Count; i++)
             {
                 _pi = MyType.GetProperty(PropArr[i].ToString());
-                _pi.SetValue(MyClsObj, lol[i + 1], null);
+                _pi.SetValue(MyClsObj, FieldValues[i + 1], null);
             }
             if (!string.IsNullOrEmpty(PrefixInvalid))
             {
