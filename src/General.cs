@@ -237,16 +237,17 @@ namespace GARLADOR.Brivotor
                         // Pieces of three characters or fewer take the name directly. Longer
                         // pieces recover the name from the text just before the piece, found
                         // from the end of the piece before it.
+                        Pos = SegmentRequest.IndexOf(Seg, Pos);
                         if (Seg.Length <= 3)
                         {
                             TempSeg = SegmentNames[Inc];
                         }
                         else
                         {
-                            TempSeg = SegmentRequest.Substring(SegmentRequest.IndexOf(Seg, Pos) - SegmentNames[Inc].Length, SegmentNames[Inc].Length);
+                            TempSeg = SegmentRequest.Substring(Pos - SegmentNames[Inc].Length, SegmentNames[Inc].Length);
 
                         }
-                        Pos = SegmentRequest.IndexOf(Seg, Pos) + Seg.Length;
+                        Pos = Pos + Seg.Length;
                         
                         // The class key is the recovered name with both separators stripped. The
                         // full name+data string is passed on so CreateClass can remove the name
